@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class game : MonoBehaviour {
+
+	public static int playerTurn ;
+}
