@@ -7,6 +7,7 @@ public class ads_forUM : MonoBehaviour {
 	int bannerId1;
 	bool screenLoaded;
 	bool bl_madeBanner;
+	bool bl_createdBanner;
 
 	//Clicker
 	bool firstLoad;
@@ -50,21 +51,25 @@ public class ads_forUM : MonoBehaviour {
 	
 	public void showBanner()
 	{
-		if (!bl_madeBanner)
+		if (useAds)
 		{
-			bannerId1 = UM_AdManager.instance.CreateAdBanner(TextAnchor.UpperCenter);
-			if(GoogleMobileAd.GetBanner(bannerId1) != null) 
+			if (!bl_createdBanner)
 			{
-				GoogleMobileAd.GetBanner(bannerId1).OnLoadedAction += handleBannerLoaded;
+				bannerId1 = UM_AdManager.instance.CreateAdBanner(TextAnchor.UpperCenter);
+				bl_createdBanner = true;
+				if(GoogleMobileAd.GetBanner(bannerId1) != null) 
+				{
+					GoogleMobileAd.GetBanner(bannerId1).OnLoadedAction += handleBannerLoaded;
+				}
 			}
+			
+			
+			if(!UM_AdManager.instance.IsBannerLoaded(bannerId1)) {
+				UM_AdManager.instance.RefreshBanner(bannerId1);
+			}
+			
+			UM_AdManager.instance.ShowBanner(bannerId1);
 		}
-		
-		
-		if(!UM_AdManager.instance.IsBannerLoaded(bannerId1)) {
-			UM_AdManager.instance.RefreshBanner(bannerId1);
-		}
-		
-		UM_AdManager.instance.ShowBanner(bannerId1);
 	}
 	
 	public void showScreen ()

@@ -1,4 +1,4 @@
-// Stand-in for the ad service, which can't run here: ads load at once when asked, and nobody watches them.
+// Stand-in for the ad service, which can't run here: ads load at once when asked, unless offline, and nobody watches them.
 using UnityEngine;
 
 public class GoogleMobileAdBanner
@@ -10,10 +10,11 @@ public class GoogleMobileAdBanner
 public class UM_AdManager
 {
 	public static UM_AdManager instance = new();
+	public bool offline;
 	public void Init() { }
 	public int CreateAdBanner(TextAnchor anchor) { GoogleMobileAd.banners.Add(new GoogleMobileAdBanner()); return GoogleMobileAd.banners.Count; }
 	public bool IsBannerLoaded(int id) => GoogleMobileAd.GetBanner(id).IsLoaded;
-	public void RefreshBanner(int id) { var b = GoogleMobileAd.GetBanner(id); b.IsLoaded = true; b.OnLoadedAction(b); }
+	public void RefreshBanner(int id) { if (offline) return; var b = GoogleMobileAd.GetBanner(id); b.IsLoaded = true; b.OnLoadedAction(b); }
 	public void ShowBanner(int id) => GoogleMobileAd.GetBanner(id).IsVisible = true;
 	public void HideBanner(int id) => GoogleMobileAd.GetBanner(id).IsVisible = false;
 }

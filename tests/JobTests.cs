@@ -85,12 +85,18 @@ public class JobTests
 	public void bannerIsMadeOnceAndHiddenOnlyOnceLoaded()
 	{
 		var ads = make<ads_forUM>();
+		int made = GoogleMobileAd.banners.Count;
+		ads.showBanner();
+		Assert.Equal(made, GoogleMobileAd.banners.Count);
 		ads.useAds = true;
 		ads.hideBanner();
-		int made = GoogleMobileAd.banners.Count;
-		ads.showBanner(); ads.showBanner();
-		Assert.Equal(made + 1, GoogleMobileAd.banners.Count);
+		UM_AdManager.instance.offline = true;
+		ads.showBanner(); ads.showBanner(); ads.hideBanner();
 		var banner = GoogleMobileAd.banners[^1];
+		Assert.True(banner.IsVisible);
+		UM_AdManager.instance.offline = false;
+		ads.showBanner();
+		Assert.Equal(made + 1, GoogleMobileAd.banners.Count);
 		Assert.True(banner.IsLoaded); Assert.True(banner.IsVisible);
 		ads.hideBanner();
 		Assert.False(banner.IsVisible);
