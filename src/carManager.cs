@@ -48,8 +48,8 @@ public class carManager : MonoBehaviour {
 			{
 				// The saved pick is a child index of the shop line; slots with no saved pick keep
 				// their current cars.
-				float pick = PlayerPrefs.GetInt("shopLinePick"+line.GetComponent<shopListLine>().lineCode);
-				shopList sl = line.transform.GetChild((int)pick).GetComponent<shopList>();
+				int pick = PlayerPrefs.GetInt("shopLinePick"+line.GetComponent<shopListLine>().lineCode);
+				shopList sl = line.transform.GetChild(pick).GetComponent<shopList>();
 				// prefab[0] is the playable car and prefab[1] its sample, so every shopList prefab
 				// array needs two entries.
 				ar_car[i] = sl.prefab[0] ;
