@@ -6,7 +6,7 @@ public class ads_forUM : MonoBehaviour {
 
 	int bannerId1;
 	bool screenLoaded;
-	bool bl_madeBanner;
+	bool bl_bannerLoaded;
 	bool bl_createdBanner;
 
 	//Clicker
@@ -40,9 +40,9 @@ public class ads_forUM : MonoBehaviour {
 	{
 		if (useAds)
 		{
-			// bl_madeBanner becomes true only in handleBannerLoaded, so nothing is hidden before
+			// bl_bannerLoaded becomes true only in handleBannerLoaded, so nothing is hidden before
 			// then.
-			if (bl_madeBanner) 
+			if (bl_bannerLoaded) 
 			{
 				UM_AdManager.instance.HideBanner(bannerId1);
 			}
@@ -133,7 +133,7 @@ public class ads_forUM : MonoBehaviour {
 	#endregion
 
 	public void handleBannerLoaded(GoogleMobileAdBanner banner) {
-		bl_madeBanner = true;
+		bl_bannerLoaded = true;
 	}
 	
 	#region Schließen
